@@ -1,0 +1,20 @@
+using UnityEngine;
+using TMPro;
+
+public class DropdownSample : MonoBehaviour
+{
+    [SerializeField] private TextMeshProUGUI text;
+    [SerializeField] private TMP_Dropdown dropdownWithoutPlaceholder;
+    [SerializeField] private TMP_Dropdown dropdownWithPlaceholder;
+
+    public void OnButtonClick()
+    {
+        // Only the placeholder dropdown is checked; a value of -1 means nothing has been picked
+        // there yet.
+        text.text = dropdownWithPlaceholder.value > -1 ?
+            "Selected values:\n" +
+            dropdownWithoutPlaceholder.value.ToString() + " - " +
+            dropdownWithPlaceholder.value.ToString() :
+            "Error: Please make a selection";
+    }
+}
