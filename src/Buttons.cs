@@ -30,9 +30,10 @@ public class Buttons : MonoBehaviour
 
     public void ButtonMenu()
     {
-        // Both scores are cleared before returning to scene 0.
-        PlayerPrefs.SetInt("pointBlue", 0);
-        PlayerPrefs.SetInt("pointRed", 0);
+        // Both scores are cleared in the save and saved before returning to scene 0.
+        LoadSaveManager.SaveMg.activeSave.PlayMyPoints = 0;
+        LoadSaveManager.SaveMg.activeSave.PlayEnemyPoints = 0;
+        LoadSaveManager.SaveMg.Save();
         SceneManager.LoadScene(0);
     }
 

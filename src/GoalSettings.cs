@@ -62,6 +62,7 @@ public class GoalSettings : MonoBehaviour
                 else{
                     LoadSaveManager.SaveMg.activeSave.HardMyPoints++;
                 } 
+                LoadSaveManager.SaveMg.Save();
             }
         }
         if (col.gameObject.tag == "Blue")
@@ -83,7 +84,6 @@ public class GoalSettings : MonoBehaviour
                 }else{
                     LoadSaveManager.SaveMg.activeSave.HardEnemyPoints++;
                 }
-                // Only this branch saves immediately; my goals rely on a later save to persist.
                 LoadSaveManager.SaveMg.Save();
             }
         }

@@ -85,15 +85,17 @@ public class PlayMusicInGame : MonoBehaviour
             if (RandomMusic == 1)
             {
                 // Picks one of the two clips other than the last: after clip 1 a draw of 1 plays
-                // clip 2 and 2 plays clip 3. RandomMusic then holds the draw, not the played clip.
+                // clip 2 and 2 plays clip 3. RandomMusic then holds the number of the clip played.
                 RandomMusic = Random.Range(1, 3);
                 if (RandomMusic == 1)
                 {
                     music.PlayOneShot(Clip2);
+                    RandomMusic = 2;
                 }
                 else if (RandomMusic == 2)
                 {
                     music.PlayOneShot(Clip3);
+                    RandomMusic = 3;
                 }
             }else if (RandomMusic == 2)
             {
@@ -105,6 +107,7 @@ public class PlayMusicInGame : MonoBehaviour
                 else if (RandomMusic == 2)
                 {
                     music.PlayOneShot(Clip3);
+                    RandomMusic = 3;
                 }
             }else if (RandomMusic == 3)
             {
