@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -12,7 +13,11 @@ public abstract class EngineTest : IDisposable
 {
     protected readonly string folder = Directory.CreateTempSubdirectory().FullName;
 
-    protected EngineTest() => Host.Reset(folder);
+    protected EngineTest()
+    {
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        Host.Reset(folder);
+    }
 
     public void Dispose() => Directory.Delete(folder, true);
 

@@ -25,8 +25,8 @@ public class MatchTests : EngineTest
             Host.Frame();
             float gain = Field<float>(scene.ballScript, "speed") / speed;
             Assert.InRange(Field<float>(scene.ballScript, "speed") - speed, 0.2f, 0.5f);
-            Assert.Equal(turnX * before.x * gain, Body(scene.ball).velocity.x, 4);
-            Assert.Equal(turnY * before.y * gain, Body(scene.ball).velocity.y, 4);
+            Assert.Equal(turnX * before.x * gain, Body(scene.ball).velocity.x, 0.001f);
+            Assert.Equal(turnY * before.y * gain, Body(scene.ball).velocity.y, 0.001f);
         }
         Bounce(scene.player, -1f, 1f);
         Bounce(scene.computer, -1f, 1f);
@@ -48,7 +48,7 @@ public class MatchTests : EngineTest
         {
             Body(scene.player).velocity = Vector2.zero;
             Host.Frame(keys);
-            Assert.Equal(direction * 8f * Host.Step, Body(scene.player).velocity.y, 4);
+            Assert.Equal(direction * 8f * Host.Step, Body(scene.player).velocity.y, 0.001f);
         }
     }
 
@@ -66,7 +66,7 @@ public class MatchTests : EngineTest
             racket.velocity = Vector2.zero;
             Body(scene.ball).position = new Vector2(0f, ballY);
             Host.Frame(keys);
-            Assert.Equal(force * Host.Step, racket.velocity.y, 4);
+            Assert.Equal(force * Host.Step, racket.velocity.y, 0.001f);
         }
 
         Push(2f, 4f, -20f);
@@ -188,6 +188,9 @@ public class MatchTests : EngineTest
         Save.Mods = 1;
         Save.Complexity = 1;
         Save.SoundsOn = true;
+        Save.PlayMyPoints = 11;
+        Host.Frame();
+        Assert.Equal((false, 0), (Field<GameObject>(wins, "fullWinMenu").activeSelf, Save.EasyMyWins));
         Save.PlayMyPoints = 10;
         Save.PlayEnemyPoints = 6;
         Host.Frame();
