@@ -24,8 +24,9 @@ public class LoadSaveManager : MonoBehaviour
 
     public void Save()
     {
-        // The file is named from saveName, e.g. "BlockShop" gives <dataPath>/BlockShop.save.
-        string path = Application.dataPath;
+        // The file is named from saveName, e.g. "BlockShop" gives
+        // <persistentDataPath>/BlockShop.save, in a folder the player can write on every platform.
+        string path = Application.persistentDataPath;
         XmlSerializer xmlSerializer = new XmlSerializer(typeof(XMLFile));
         // FileMode.Create truncates an existing file, so each Save rewrites the whole state.
         FileStream fs = new FileStream(path + "/" + activeSave.saveName + ".save", FileMode.Create);
@@ -35,13 +36,13 @@ public class LoadSaveManager : MonoBehaviour
 
     public void Load()
     {
-        string path = Application.dataPath;
+        string path = Application.persistentDataPath;
         // With no file the field-initialised defaults stay in use, so a first launch starts from
         // XMLFile's defaults.
         if (File.Exists(path + "/" + activeSave.saveName + ".save"))
         {
             XmlSerializer xmlSerializer = new XmlSerializer(typeof(XMLFile));
-            FileStream fs = new FileStream(path + "/" + activeSave.saveName + ".save", FileMode.Open);
+            using FileStream fs = new FileStream(path + "/" + activeSave.saveName + ".save", FileMode.Open);
             // The file is chosen by the default saveName before loading, so a saveName changed in
             // a saved file does not change which file is read next time.
             activeSave = xmlSerializer.Deserialize(fs) as XMLFile;

@@ -11,6 +11,7 @@ public class ShopEnemyColour : MonoBehaviour
 {
     [SerializeField] private Button[] ColorButtons = new Button[23];
     [SerializeField] private TMP_Text[] TextBuy = new TMP_Text[23];
+    [SerializeField] private Button TopRacketsButton;
     /// <summary>
     /// Chooses the bought-state sprite per index: 1 gives BuyDark, 2 gives BuyWhite. Its 23 entries
     /// must match both arrays and the saved bought list.
@@ -259,12 +260,11 @@ public class ShopEnemyColour : MonoBehaviour
         }
         else
         {
-            // After the 8th exchange the button at index 22 is locked. That index is also the
-            // light orange colour, which shares this button slot.
+            // After the 8th exchange the exchange button is locked.
             if(LoadSaveManager.SaveMg.activeSave.absoluteTopRacket == 8)
             {
-                ColorButtons[22].GetComponent<Image>().sprite = BuyWhite;
-                ColorButtons[22].interactable = false;
+                TopRacketsButton.GetComponent<Image>().sprite = BuyWhite;
+                TopRacketsButton.interactable = false;
             }
             else
                 if (DontHaveMoney.color.a <= 0)

@@ -11,6 +11,7 @@ public class ShopMyColour : MonoBehaviour
 {
     [SerializeField] private Button[] ColorButtons = new Button[23];
     [SerializeField] private TMP_Text[] TextBuy = new TMP_Text[23];
+    [SerializeField] private Button TopRacketsButton;
     /// <summary>
     /// The sprite used once a colour is bought: 1 gives BuyDark, 2 gives BuyWhite. Its length must
     /// match the button and text arrays.
@@ -253,12 +254,11 @@ public class ShopMyColour : MonoBehaviour
         }
         else
         {
-            // At the cap the exchange button at index 22 is disabled; that slot is also used by
-            // the last colour.
+            // After the 8th exchange the exchange button is locked.
             if (LoadSaveManager.SaveMg.activeSave.absoluteTopRacket == 8)
             {
-                ColorButtons[22].GetComponent<Image>().sprite = BuyWhite;
-                ColorButtons[22].interactable = false;
+                TopRacketsButton.GetComponent<Image>().sprite = BuyWhite;
+                TopRacketsButton.interactable = false;
             }
             else
                 if (DontHaveMoney.color.a <= 0)

@@ -169,12 +169,12 @@ namespace UnityEngine
         public static bool GetButtonDown(string buttonName) => buttonName == "Fire1" && GetKeyDown(KeyCode.Mouse0);
     }
 
-    /// <summary>Ints by key; Save writes them to PlayerPrefs.txt in dataPath, which the next run reads.</summary>
+    /// <summary>Ints by key; Save writes them to PlayerPrefs.txt in persistentDataPath, which the next run reads.</summary>
     public static class PlayerPrefs
     {
         static Dictionary<string, int> values;
 
-        static string FilePath => Path.Combine(Application.dataPath, "PlayerPrefs.txt");
+        static string FilePath => Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt");
         static Dictionary<string, int> Values => values ??= File.Exists(FilePath)
             ? File.ReadAllLines(FilePath).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1]))
             : new Dictionary<string, int>();
@@ -190,7 +190,7 @@ namespace UnityEngine
     public static class Application
     {
         /// <summary>The working directory unless the host points it elsewhere.</summary>
-        public static string dataPath { get; internal set; } = Directory.GetCurrentDirectory();
+        public static string persistentDataPath { get; internal set; } = Directory.GetCurrentDirectory();
 
         public static void Quit() => Host.Quitted = true;
         /// <summary>There is no browser here: the address is handed on by printing it.</summary>

@@ -43,13 +43,13 @@ namespace UnityEngine
         public static bool Quitted { get; internal set; }
 
         /// <summary>A clean engine state, its save and settings kept in the given folder.</summary>
-        public static void Reset(string dataPath)
+        public static void Reset(string folder)
         {
             objects.Clear(); scripts.Clear(); kept.Clear(); doomed.Clear(); routines.Clear();
             invokes.Clear(); builders.Clear(); layers.Clear();
             held = new HashSet<KeyCode>(); heldBefore = new HashSet<KeyCode>();
             frame = 0; scene = 0; pending = -1; Quitted = false;
-            Application.dataPath = dataPath;
+            Application.persistentDataPath = folder;
             PlayerPrefs.Forget();
             AudioListener.volume = 1f;
             Cursor.visible = true;

@@ -45,15 +45,22 @@ public class ShopTests : EngineTest
         Assert.InRange(Field<TMP_Text>(shop, "TextMoneyDontHave").color.a, 0.9f, 1f);
     }
 
-    [Fact]
-    public void TenOfTheBaseBalanceBuyOneTopUpToEightInAll()
+    static void Exchanges<T>() where T : MonoBehaviour
     {
-        var shop = Open<ShopMyColour>(0);
-        Save.baseRacket = 100;
-        for (int i = 0; i < 9; i++) shop.ClickTopRackets();
+        var shop = Open<T>(0);
+        (Save.baseRacket, Save.topRacket, Save.absoluteTopRacket) = (100, 0, 0);
+        for (int i = 0; i < 9; i++) typeof(T).GetMethod("ClickTopRackets").Invoke(shop, null);
 
         Assert.Equal((20, 8, 8), (Saved().baseRacket, Saved().topRacket, Saved().absoluteTopRacket));
-        Assert.False(Field<Button[]>(shop, "ColorButtons")[22].interactable);
+        Assert.False(Field<Button>(shop, "TopRacketsButton").interactable);
+        Assert.True(Field<Button[]>(shop, "ColorButtons")[22].interactable);
+    }
+
+    [Fact]
+    public void TenOfTheBaseBalanceBuyOneTopUpToEightInAllThenTheExchangeLocksAndTheLastColourStays()
+    {
+        Exchanges<ShopMyColour>();
+        Exchanges<ShopEnemyColour>();
     }
 
     [Fact]
