@@ -48,7 +48,7 @@ public class Statistics : MonoBehaviour
     /// Ratios of 0 stand in for division by zero when the enemy has no goals or wins; for example 5
     /// goals to 0 shows 0.
     /// </summary>
-    void Statistiсs(int MyWins, int EnemyWins, int MyPoints, int EnemyPoints)
+    void ShowStatistics(int MyWins, int EnemyWins, int MyPoints, int EnemyPoints)
     {
             float WL1 = 0, KD1 = 0;
             if(EnemyPoints != 0){
@@ -129,11 +129,11 @@ public class Statistics : MonoBehaviour
     {
         LanguageStatistic();
         if(Complexity == 1){
-            Statistiсs(LoadSaveManager.SaveMg.activeSave.EasyMyWins,LoadSaveManager.SaveMg.activeSave.EasyEnemyWins,LoadSaveManager.SaveMg.activeSave.EasyMyPoints,LoadSaveManager.SaveMg.activeSave.EasyEnemyPoints);
+            ShowStatistics(LoadSaveManager.SaveMg.activeSave.EasyMyWins,LoadSaveManager.SaveMg.activeSave.EasyEnemyWins,LoadSaveManager.SaveMg.activeSave.EasyMyPoints,LoadSaveManager.SaveMg.activeSave.EasyEnemyPoints);
         }else if(Complexity == 2){
-            Statistiсs(LoadSaveManager.SaveMg.activeSave.MediumMyWins,LoadSaveManager.SaveMg.activeSave.MediumEnemyWins,LoadSaveManager.SaveMg.activeSave.MediumMyPoints,LoadSaveManager.SaveMg.activeSave.MediumEnemyPoints);
+            ShowStatistics(LoadSaveManager.SaveMg.activeSave.MediumMyWins,LoadSaveManager.SaveMg.activeSave.MediumEnemyWins,LoadSaveManager.SaveMg.activeSave.MediumMyPoints,LoadSaveManager.SaveMg.activeSave.MediumEnemyPoints);
         }else{
-            Statistiсs(LoadSaveManager.SaveMg.activeSave.HardMyWins,LoadSaveManager.SaveMg.activeSave.HardEnemyWins,LoadSaveManager.SaveMg.activeSave.HardMyPoints,LoadSaveManager.SaveMg.activeSave.HardEnemyPoints);
+            ShowStatistics(LoadSaveManager.SaveMg.activeSave.HardMyWins,LoadSaveManager.SaveMg.activeSave.HardEnemyWins,LoadSaveManager.SaveMg.activeSave.HardMyPoints,LoadSaveManager.SaveMg.activeSave.HardEnemyPoints);
         }
     }
 }
