@@ -65,12 +65,12 @@ public class WinsManager : MonoBehaviour
         // match; the flag stops a second trigger before the reset is seen.
         if (LoadSaveManager.SaveMg.activeSave.PlayMyPoints == 10 && !isMyWinning)
         {
-            ModeOneSettings(true);
+            EndMatch(true);
         }
 
         if (LoadSaveManager.SaveMg.activeSave.PlayEnemyPoints == 10 && !isEnemyWinning)
         {
-            ModeOneSettings(false);
+            EndMatch(false);
         }
 
         // Hides the ball on every frame once either side has won, not only on the frame of the
@@ -83,7 +83,7 @@ public class WinsManager : MonoBehaviour
     /// Both scores are reset and saved at the end whatever the mode, so the next frame's check of
     /// 10 no longer fires; a mode other than 1 or 2 still plays the gong and resets.
     /// </summary>
-    private void ModeOneSettings(bool isMyWin)
+    private void EndMatch(bool isMyWin)
     {
         if (LoadSaveManager.SaveMg.activeSave.SoundsOn)
             gongSource.PlayOneShot(gong);
